@@ -3,7 +3,6 @@
  * GameCompleteScript when it runs out.
  */
 using UnityEngine;
-using UnityEngine.SocialPlatforms.Impl;
 using UnityEngine.UI;
 
 public class Timer : MonoBehaviour {
