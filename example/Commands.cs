@@ -103,8 +103,8 @@ public static class Commands
 		{
 			var type = c.GetType();
 			var values = type.GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => f.Name + " " + Value(f.GetValue(c)))
-				.Concat(type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
-					.Where(p => p.GetIndexParameters().Length == 0).Select(p => p.Name + " " + Value(p.GetValue(c))));
+				.Concat(type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
+					.Where(p => p.DeclaringType != typeof(Component) && p.DeclaringType != typeof(UnityEngine.Object) && p.GetIndexParameters().Length == 0).Select(p => p.Name + " " + Value(p.GetValue(c))));
 			Console.WriteLine("  " + type.Name + ": " + string.Join(", ", values));
 		}
 	}

@@ -332,7 +332,7 @@ float timeToCollide;
 
 						if(touch.phase == TouchPhase.Began){
                                  
-                                if(hit.collider.gameObject == hornButton && StartTheCar){
+                                if(hit.collider.gameObject == hornButton && EngineStart){
                                     audio.PlayOneShot(hornSound);
                                 }
 

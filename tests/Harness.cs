@@ -19,6 +19,7 @@ public abstract class Harness : IDisposable
 		Engine.Reset();
 		Scenes.Register();
 		Constants.gamePause = false;
+		Constants.rateuscounter = 0;
 		CarworkingwithTrailer.car1load = CarworkingwithTrailer.car2load = false;
 	}
 
@@ -35,13 +36,31 @@ public abstract class Harness : IDisposable
 		Engine.Load(scene);
 	}
 
+	/// <summary>Loads the gameplay scene at that level.</summary>
+	protected void Level(int level, int unlocked = 10) => Start(2, ("LevelNo", level), ("UnLockedLevels", unlocked));
+
+	/// <summary>Everything printed since the test began.</summary>
+	protected string All => output.ToString();
+
 	/// <summary>Plays the commands and gives what they printed.</summary>
 	protected string Play(params string[] commands)
 	{
-		output.GetStringBuilder().Clear();
+		int from = output.GetStringBuilder().Length;
 		foreach (var c in commands) Commands.Run(c);
-		return output.ToString();
+		return output.ToString().Substring(from);
 	}
 
+	protected static GameObject Obj(string name) => GameObject.Find(name);
+	protected static bool Shown(string name) => GameObject.Find(name) != null;
 	protected static T Script<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+
+	/// <summary>The Player.log lines written while the commands ran.</summary>
+	protected static string Logged(params string[] commands)
+	{
+		long from = new FileInfo("Player.log").Exists ? new FileInfo("Player.log").Length : 0;
+		foreach (var c in commands) Commands.Run(c);
+		using var log = new FileStream("Player.log", FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+		log.Position = from;
+		return new StreamReader(log).ReadToEnd();
+	}
 }

@@ -11,7 +11,8 @@ namespace UnityEngine
 	{
 		public string name;
 		public float length, time, speed = 1f;
-		internal bool playing;
+		/// <summary>True while the clip plays.</summary>
+		public bool enabled;
 		internal float eventTime = -1f;
 		internal string eventMethod;
 	}
@@ -21,7 +22,7 @@ namespace UnityEngine
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
 		public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : null;
-		public bool isPlaying => states.Values.Any(s => s.playing);
+		public bool isPlaying => states.Values.Any(s => s.enabled);
 
 		/// <summary>Host: a clip of that length, optionally with an event calling a method on the object's scripts.</summary>
 		public void AddClip(string name, float length, float eventTime = -1f, string eventMethod = null) =>
@@ -36,14 +37,14 @@ namespace UnityEngine
 				Debug.Log("The animation state " + name + " could not be played because it couldn't be found!");
 				return false;
 			}
-			foreach (var s in states.Values) s.playing = false;
-			state.playing = true;
+			foreach (var s in states.Values) s.enabled = false;
+			state.enabled = true;
 			return true;
 		}
 
 		internal void Tick(float deltaTime)
 		{
-			foreach (var s in states.Values.Where(s => s.playing).ToArray())
+			foreach (var s in states.Values.Where(s => s.enabled).ToArray())
 			{
 				float before = s.time;
 				s.time = Mathf.Clamp(s.time + deltaTime * s.speed, 0, s.length);
@@ -51,7 +52,7 @@ namespace UnityEngine
 					Engine.Send(gameObject, s.eventMethod, null, true);
 				if (s.speed > 0 ? s.time >= s.length : s.time <= 0)
 				{
-					s.playing = false;
+					s.enabled = false;
 					s.time = 0;
 				}
 			}
