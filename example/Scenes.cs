@@ -346,7 +346,8 @@ public static class Scenes
 		pedals.enginePower = 100f;
 		pedals.isGameStart = true;
 
-		// The cars to rescue; Car2 appears when Car1 is done.
+		// The cars to rescue; Car2 appears when Car1 is done, but on the parking levels 5 and 10,
+		// where the lifter takes both, it stands from the start.
 		var cars = new CarworkingwithTrailer[2];
 		for (int i = 0; i < 2; i++)
 		{
@@ -373,7 +374,7 @@ public static class Scenes
 			(c.cararrow, c.towarrow) = (carArrow, towArrow);
 			c.trailerUperObject = trailerUpper;
 		}
-		cars[1].gameObject.SetActive(false);
+		cars[1].gameObject.SetActive(PlayerPrefs.GetInt("LevelNo") == 5 || PlayerPrefs.GetInt("LevelNo") == 10);
 		towing.car1 = cars[0].gameObject;
 
 		lifterWork.car1 = cars[0].gameObject;
