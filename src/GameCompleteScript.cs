@@ -59,7 +59,7 @@ public class GameCompleteScript : MonoBehaviour
 		this.levelcomp.SetActive(true);
 		this.timer.GetComponent<RectTransform>().localPosition = new Vector3(55f, -18f, 0f);
 		this.scre = (this.min * 60 + this.secnd) * 3 + (180 - (this.min * 60 + this.secnd));
-		if (PlayerPrefs.GetInt("UnLockedLevels") <= 10)
+		if (PlayerPrefs.GetInt("UnLockedLevels") < 10)
 		{
 			int value = PlayerPrefs.GetInt("UnLockedLevels") + 1;
 			PlayerPrefs.SetInt("UnLockedLevels", value);
@@ -70,7 +70,7 @@ public class GameCompleteScript : MonoBehaviour
 			this.NextBtn.SetActive(false);
 		}
 		UnityEngine.Debug.Log("playerpref value in gamecomplete : " + PlayerPrefs.GetInt("LevelNo"));
-		if (PlayerPrefs.GetInt("LevelNo") <= 10)
+		if (PlayerPrefs.GetInt("LevelNo") < 10)
 		{
 			int value2 = PlayerPrefs.GetInt("LevelNo") + 1;
 			UnityEngine.Debug.Log("leve; num : " + value2);

@@ -34,12 +34,13 @@ public class Timer : MonoBehaviour {
 		
 		
 		
-		// Once min is 0 and sec has dropped below 1, sec is no longer reduced, so TimeUp is called
-		// again on every later frame.
+		// Once min is 0 and sec has dropped below 1 the time is up: TimeUp is called and the Timer
+		// turns itself off, so it comes once.
 		if(min==0 && (int)sec==0)
 		{
 			Debug.Log("up");
 			gamecompscript.TimeUp();
+			enabled = false;
 		}
 		
 		

@@ -38,7 +38,7 @@ public class TrainSpeedController : MonoBehaviour {
 	}
 
 	public void startTrain(){
-		if (firstTime) {
+		if (!firstTime) {
 			firstTime = true;
 			for (int i=0; i<gameObject.transform.childCount; ++i) {
 				hoMove _hm = gameObject.transform.GetChild (i).GetComponent<hoMove> ();
@@ -79,8 +79,8 @@ public class TrainSpeedController : MonoBehaviour {
 	public void SpeedChange(){
 		speed = GameObject.Find ("Slider").GetComponent<Slider> ().value;
 
-		// Above zero the slider maps to speed 2 up to 0.2, 4 up to 0.5, 6 up to 0.8, and 8 only at
-		// exactly 1. Values between 0.8 and 1 match no branch and leave speeds as they are.
+		// Above zero the slider maps to speed 2 up to 0.2, 4 up to 0.5, 6 up to 0.8, and 8 above
+		// that up to 1.
 		if (speed ==0) {			
 			
 			count=gameObject.transform.childCount+30;
@@ -118,7 +118,7 @@ public class TrainSpeedController : MonoBehaviour {
 			for (int i=0; i<gameObject.transform.childCount; ++i) {
 				gameObject.transform.GetChild (i).GetComponent<hoMove> ().ChangeSpeed (6);
 			}
-		} else if(speed == 1){
+		} else if(speed <= 1){
 			StopCoroutine("speeddown");
 			for (int i=0; i<gameObject.transform.childCount; ++i) {
 				gameObject.transform.GetChild (i).GetComponent<hoMove> ().ChangeSpeed (8);
