@@ -1,6 +1,5 @@
 // The example's scenes, built in code in place of the engine's scene files: just the objects that
 // the scripts use, named as they find them and wired as their public fields expect.
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -75,18 +74,14 @@ public static class Scenes
 
 	static void MainMenu()
 	{
-		var m = With<MainMenuScript>(Ui("MainMenu"));
-		m.sound1 = Sound();
-		m.playbtn = Ui("PlayBtn", m.gameObject);
-		m.rateusbtn = Ui("RateBtn", m.gameObject);
-		m.morefun = Ui("MoreFunBtn", m.gameObject);
+		Sound();
+		With<MainMenuScript>(Ui("MainMenu"));
 	}
 
 	static void LevelMenu()
 	{
-		var sound = Sound();
+		Sound();
 		var menu = With<UI_LevelManager_Templete1>(Ui("LevelMenu"));
-		menu.sound1 = sound;
 		menu.lockedPanel = Ui("LockedPanel", null, false);
 		menu.levelNumbers = new GameObject[10];
 		menu.NormalImages = new Sprite[10];
@@ -136,8 +131,7 @@ public static class Scenes
 		With<Slider>(Ui("Slider", trainControl));
 		var horn = Ui("Horn", null, false);
 		var craneControls = Ui("CraneControls", null, false);
-		var sliders = new[] { "RotateCrane", "LiftUpCrane", "ExtendCraneBaar" }.Select(n => Ui(n, craneControls)).ToArray();
-		foreach (var s in sliders) With<Slider>(s).value = 0.5f;
+		foreach (var n in new[] { "RotateCrane", "LiftUpCrane", "ExtendCraneBaar" }) With<Slider>(Ui(n, craneControls)).value = 0.5f;
 		var accelerate = Ui("Accelerate", null, false);
 		var craneBreak = Ui("CraneBreak", null, false);
 		var gearUp = Ui("GearUp", null, false);
@@ -202,9 +196,7 @@ public static class Scenes
 		hook.gearN = gearNeutral;
 		hook.gearF = gearUp;
 		hook.gearR = gearDown;
-		hook.warningdialoge = warning;
 		hook.controlShift = controlShift;
-		hook.stopDialoge = stopDialog;
 		hook.crane = crane;
 		hook.smoothFollowScript = follow;
 		hook.smoothFollowOldScript = followOld;
@@ -223,7 +215,6 @@ public static class Scenes
 
 		var manager = With<LevelManager>(Make("LevelManager"));
 		for (int i = 1; i <= 10; i++) Make("Level" + i, manager.gameObject, "Untagged", false);
-		manager.main = camera;
 		manager.smoothFollowScript = follow;
 		manager.smoothFollowOldScript = followOld;
 		manager.trainhornbtn = horn;
@@ -232,10 +223,7 @@ public static class Scenes
 		manager.accelerate = accelerate;
 		manager.craneBreak = craneBreak;
 		manager.gearN = gearNeutral;
-		manager.gearF = gearUp;
-		manager.gearR = gearDown;
 		(manager.container1, manager.container2, manager.container3) = (containerObjects[0], containerObjects[1], containerObjects[2]);
-		manager.liftFromtrain = liftFromTrain;
 		manager.liftFromStation = liftFromStation;
 		manager.containers = containers;
 
@@ -246,15 +234,11 @@ public static class Scenes
 		stopper.hornbtn = horn;
 		stopper.trainControl = trainControl;
 		stopper.cranecontrollerbox = craneControls;
-		(stopper.cranerotateControl, stopper.craneLiftControl, stopper.craneExtendControl) = (sliders[0], sliders[1], sliders[2]);
 		stopper.accelerate = accelerate;
 		stopper.craneBreak = craneBreak;
 		stopper.gearN = gearNeutral;
 		stopper.warningdialoge = warning;
 		stopper.controlShift = controlShift;
-		stopper.stopDialoge = stopDialog;
-		stopper.liftFromtrain = liftFromTrain;
-		stopper.liftFromStation = liftFromStation;
 		With<SpeedwarningScript>(Solid("SpeedWarning", null, "Untagged", -20, 0, 80, true)).warningdialoge = warning;
 
 		var vehicles = With<vehicleManager>(Make("VehicleManager"));
@@ -368,7 +352,6 @@ public static class Scenes
 			(c.gearup, c.geardown, c.gearneutral) = (gearUp, gearDown, gearNeutral);
 			(c.animationupbtn, c.animationdownbtn) = (up, down);
 			c.carparkingpoint = parking;
-			c.internalcm = moving.internalcm;
 			c.maincam = cam;
 			c.smoothFollowScript = follow;
 			(c.cararrow, c.towarrow) = (carArrow, towArrow);
@@ -380,7 +363,6 @@ public static class Scenes
 		lifterWork.car1 = cars[0].gameObject;
 		lifterWork.car2 = cars[1].gameObject;
 		lifterWork.warningdialoge = warning;
-		lifterWork.taphere = tapHere;
 		lifterWork.AeroPlane = aeroPlane;
 		lifterWork.arrow = lifterArrow;
 		lifterWork.carparkingpoint = parking;

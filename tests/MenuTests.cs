@@ -85,3 +85,27 @@ public class MenuTests : Harness
 		Assert.Contains("scene 2", Play("tap LevelSelection level2"));
 	}
 }
+
+public class StartTests : Harness
+{
+	[Fact]
+	public void From_the_splash_to_the_first_level_with_the_example_commands()
+	{
+		Start(0);
+		string run = Play("wait 2", "tap MainMenu PlayBtnClicked", "tap LevelMenu GetlevelSetImage LevelButton1", "wait 1", "show");
+		Assert.Matches("scene 3(.|\n)*sound Click\nscene 1(.|\n)*scene 2\n", run);
+		Assert.Contains("\nLevelManager\n  Level1\n", run);
+		Assert.Contains("\nTrainControls\n  Slider value 0\n", run);
+		Assert.Matches("Timer text \"07:5[0-9]\"", run);
+		Assert.DoesNotContain("error:", run);
+	}
+
+	[Fact]
+	public void Commands_that_reach_nothing_say_so_and_the_run_goes_on()
+	{
+		Start(3);
+		Assert.Equal("no active object Nowhere\n", Play("tap Nowhere PlayBtnClicked"));
+		Assert.Equal("no method Fly on MainMenu\n", Play("tap MainMenu Fly"));
+		Assert.Contains("scene 1", Play("tap MainMenu PlayBtnClicked"));
+	}
+}
