@@ -2,6 +2,7 @@
 // what they print captured.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -53,6 +54,16 @@ public abstract class Harness : IDisposable
 	protected static GameObject Obj(string name) => GameObject.Find(name);
 	protected static bool Shown(string name) => GameObject.Find(name) != null;
 	protected static T Script<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+
+	/// <summary>The speeds of the train's ten hoMove children.</summary>
+	protected static float[] Speeds() => Enumerable.Range(0, 10).Select(i => Obj("Train").transform.GetChild(i).GetComponent<hoMove>().speed).ToArray();
+
+	/// <summary>Whether the object (an arrow, a camera) is turned toward the target.</summary>
+	protected static bool Faces(string name, string target)
+	{
+		var t = Obj(name).transform;
+		return Quaternion.LookRotation(Obj(target).transform.position - t.position).ToString() == t.rotation.ToString();
+	}
 
 	/// <summary>The Player.log lines written while the commands ran.</summary>
 	protected static string Logged(params string[] commands)

@@ -1,12 +1,9 @@
 // The four mended slips: the train's start button, the top slider step, the time-up call and level 10's completion.
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class SlipTests : Harness
 {
-	static float[] Speeds() => Enumerable.Range(0, 10).Select(i => Obj("Train").transform.GetChild(i).GetComponent<hoMove>().speed).ToArray();
-
 	[Fact]
 	public void Start_button_gives_the_wagons_the_sliders_speed_on_the_first_tap_only()
 	{

@@ -1,13 +1,10 @@
 // Jobs 9, 10, 15-18, 27 and 28: the train, the station, the crane and its deliveries, sounds and effects.
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class TrainCraneTests : Harness
 {
-	static float[] Speeds() => Enumerable.Range(0, 10).Select(i => Obj("Train").transform.GetChild(i).GetComponent<hoMove>().speed).ToArray();
-
 	[Fact]
 	public void Train_speed_follows_the_slider_and_slows_to_a_stop_at_zero()
 	{
@@ -120,14 +117,13 @@ public class TrainCraneTests : Harness
 		Assert.Equal(0, Obj("ParkZone1").transform.childCount - 2);
 		Play("enter Hook Container1", "wait 0.1");
 		Assert.True(Shown("ParkPoint1") && !Shown("ParkPoint2"));
-		var arrow = Obj("Arrow").transform;
-		Assert.Equal(Quaternion.LookRotation(Obj("ParkPoint1").transform.position - arrow.position).ToString(), arrow.rotation.ToString());
+		Assert.True(Faces("Arrow", "ParkPoint1"));
 		GameObject container = Obj("Container1"), mark = Obj("ParkZone1Mark2");
 		Play("enter Hook ParkZone1");
 		Assert.Equal("ParkZone1", container.transform.parent.name);
 		Assert.Equal("bogiloaded", mark.tag);
 		Assert.True(Shown("ParkPoint2") && !Shown("ParkPoint1"));
-		Assert.Equal(Quaternion.LookRotation(Obj("Train").transform.position - arrow.position).ToString(), arrow.rotation.ToString());
+		Assert.True(Faces("Arrow", "Train"));
 		Play("enter Hook Container2", "enter Hook ParkZone2", "enter Hook Container3", "wait 0.1");
 		Assert.True(Shown("ParkPoint3"));
 		Play("enter Hook ParkZone3");

@@ -7,12 +7,6 @@ public class VehicleTests : Harness
 	static float[] Wheels(System.Func<WheelCollider, float> value, string prefix = "TowWheelCollider") =>
 		System.Array.ConvertAll(new[] { 1, 2, 3, 4 }, i => value(Script<WheelCollider>(prefix + i)));
 
-	static bool LooksAt(string name)
-	{
-		var camera = Obj("Main Camera").transform;
-		return Quaternion.LookRotation(Obj(name).transform.position - camera.position).ToString() == camera.rotation.ToString();
-	}
-
 	[Fact]
 	public void Gears_accelerator_brake_and_lights_drive_the_maincar()
 	{
@@ -23,7 +17,7 @@ public class VehicleTests : Harness
 		Assert.All(Wheels(w => w.motorTorque), t => Assert.Equal(15f, t));
 		Play("tap GameController GearForward", "wait 0.1");
 		Assert.All(Wheels(w => w.motorTorque), t => Assert.Equal(-15f, t));
-		Assert.True(Shown("ReverseLight") && Shown("BackCameraPointer") && LooksAt("BackCameraPointer"));
+		Assert.True(Shown("ReverseLight") && Shown("BackCameraPointer") && Faces("Main Camera", "BackCameraPointer"));
 		Play("tap GameController AccelerationStop");
 		Assert.All(Wheels(w => w.motorTorque), t => Assert.Equal(0f, t));
 		Play("tap GameController GearNeutral", "tap GameController ApplyBreak", "wait 0.1");
@@ -58,13 +52,13 @@ public class VehicleTests : Harness
 	{
 		Level(1);
 		Play("tap CamButton IntercamEn");
-		Assert.True(Shown("Dashboard") && LooksAt("InternalCamPoint"));
+		Assert.True(Shown("Dashboard") && Faces("Main Camera", "InternalCamPoint"));
 		Play("tap CamButton IntercamEn");
-		Assert.True(!Shown("Dashboard") && LooksAt("LeftCam"));
+		Assert.True(!Shown("Dashboard") && Faces("Main Camera", "LeftCam"));
 		Play("tap CamButton IntercamEn");
-		Assert.True(LooksAt("RightCam"));
+		Assert.True(Faces("Main Camera", "RightCam"));
 		Play("tap CamButton IntercamEn");
-		Assert.True(LooksAt("Engine"));
+		Assert.True(Faces("Main Camera", "Engine"));
 
 		Level(2);
 		var inside = Script<Camera>("TowInsideCamera");
@@ -126,18 +120,16 @@ public class VehicleTests : Harness
 		Assert.True(LifterWorking.car1lifted);
 
 		Level(10);
-		var arrow = Obj("LifterArrow").transform;
 		Play("enter Lifter Car1", "wait 0.1");
-		Assert.Equal(Quaternion.LookRotation(Obj("CarParking").transform.position - arrow.position).ToString(), arrow.rotation.ToString());
+		Assert.True(Faces("LifterArrow", "CarParking"));
 	}
 
 	[Fact]
 	public void Trailer_takes_both_cars_and_the_truck_completes_at_the_parking()
 	{
 		Level(3);
-		var carArrow = Obj("CarArrow").transform;
 		Play("enter Car1 LifterTool", "wait 0.1");
-		Assert.Equal(Quaternion.LookRotation(Obj("Trailer").transform.position - carArrow.position).ToString(), carArrow.rotation.ToString());
+		Assert.True(Faces("CarArrow", "Trailer"));
 		Play("enter Car1 Truck");
 		Assert.Null(Obj("Car1").transform.parent);
 		Play("enter Car1 TrailerUpper", "enter Car1 Truck");
