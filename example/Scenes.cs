@@ -200,11 +200,12 @@ public static class Scenes
 		hook.crane = crane;
 		hook.smoothFollowScript = follow;
 		hook.smoothFollowOldScript = followOld;
+		// ParkPoint1 starts shown for levels 3, 5 and 9; level 6 shows its own from ParkPoint4.
 		var parks = new GameObject[7];
 		foreach (int i in new[] { 4, 5, 6, 1, 2, 3 })
 		{
 			parks[i] = Solid("ParkPoint" + i, null, "park", 10 * i, 0, 60);
-			parks[i].SetActive(i == 1);
+			parks[i].SetActive(i == 1 && PlayerPrefs.GetInt("LevelNo") != 6);
 			var zone = Solid("ParkZone" + i, parks[i], "park1", 0, 0, 0, true);
 			Make("ParkZone" + i + "Mark1", zone);
 			Make("ParkZone" + i + "Mark2", zone);
@@ -265,7 +266,8 @@ public static class Scenes
 		moving.reverselight = Make("ReverseLight", tow, "Untagged", false);
 		moving.headlight = Make("HeadLight", tow, "Untagged", false);
 		moving.BackCameraPointer = Make("BackCameraPointer", tow, "Untagged", false, 0, 3, 8);
-		moving.internalcm = With<Camera>(Make("TowInsideCamera", tow));
+		// Tagged so that Camera.main finds it while the main camera is off.
+		moving.internalcm = With<Camera>(Make("TowInsideCamera", tow, "MainCamera"));
 		moving.internalcm.enabled = false;
 		var towing = With<TowtruckWorking>(tow);
 		follow.SetTarget(train.transform.GetChild(0));

@@ -62,6 +62,8 @@ public class CarworkingwithTrailer : MonoBehaviour
 	{
 		this.sound1 = (SoundManager)GameObject.Find("Game play Sound").GetComponent("SoundManager");
 		CarworkingwithTrailer.loaded = false;
+		CarworkingwithTrailer.car1load = false;
+		CarworkingwithTrailer.car2load = false;
         this.trailerUpercollisionFlag = false;
 		this.parked = false;
 		this.controltotruck = false;

@@ -1,7 +1,7 @@
 /*
  * The steering wheel. While stopsteer is true and the pointer is held on the wheel, sideways
- * pointer movement turns the wheel, and the Maincar's steer becomes the wheel's angle divided by
- * its divider. On release both go back to 0.
+ * pointer movement turns the wheel, and the steer of the Maincar and of the pedal vehicle (tagged
+ * GamePlay) becomes the wheel's angle divided by each one's divider. On release all go back to 0.
  */
 using UnityEngine;
 
@@ -9,12 +9,14 @@ public class Rotation : MonoBehaviour {
 
 	public static bool stopsteer;
 	CarMoving car;
+	CarController pedal;
 	bool held;
 	float lastX;
 	float angle;
 
 	void Start () {
 		car = GameObject.FindGameObjectWithTag("Maincar").GetComponent<CarMoving>();
+		pedal = GameObject.FindGameObjectWithTag("GamePlay").GetComponent<CarController>();
 	}
 
 	void Update () {
@@ -40,5 +42,6 @@ public class Rotation : MonoBehaviour {
 			return;
 		transform.localRotation = Quaternion.Euler(0, 0, -angle);
 		car.steer = angle / car.divider;
+		pedal.steer = angle / pedal.divider;
 	}
 }

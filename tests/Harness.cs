@@ -21,7 +21,6 @@ public abstract class Harness : IDisposable
 		Scenes.Register();
 		Constants.gamePause = false;
 		Constants.rateuscounter = 0;
-		CarworkingwithTrailer.car1load = CarworkingwithTrailer.car2load = false;
 	}
 
 	public void Dispose()

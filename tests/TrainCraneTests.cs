@@ -128,6 +128,10 @@ public class TrainCraneTests : Harness
 		Assert.True(Shown("ParkPoint3"));
 		Play("enter Hook ParkZone3");
 		Assert.True(Shown("LevelComplete"));
+
+		Level(6);
+		Play("wait 0.1");
+		Assert.True(Shown("ParkPoint4") && !Shown("ParkPoint1"));
 	}
 
 	[Fact]

@@ -43,8 +43,15 @@ public class VehicleTests : Harness
 		Assert.Equal(260f / 30f, car.steer, 3);
 		Assert.Equal(Quaternion.Euler(0, 260f / 30f, 0).y, Obj("TowWheel1").transform.localRotation.y, 3);
 		Assert.Equal(Quaternion.Euler(0, 0, -260f).z, Obj("SteeringWheel").transform.localRotation.z, 3);
-		Play("release");
+		Assert.Equal(260f / 18f, Script<WheelCollider>("LifterWheel1").steerAngle, 3);
+		Play("release", "wait 0.1");
 		Assert.Equal(0f, car.steer);
+		Assert.Equal(0f, Script<WheelCollider>("LifterWheel1").steerAngle);
+
+		Level(2);
+		Play("tap GameController LiftFromStation", "tap CamButton IntercamEn", "press SteeringWheel", "move 400 110", "wait 0.1");
+		Assert.Equal(260f / 30f, Script<CarMoving>("Tow_Truck").steer, 3);
+		Assert.DoesNotContain("error:", All);
 	}
 
 	[Fact]
@@ -74,6 +81,9 @@ public class VehicleTests : Harness
 	public void Tow_truck_carries_both_cars_to_the_parking_on_level_1()
 	{
 		Level(1);
+		Play("enter Car1LeftDoor Tow_Truck", "enter Car1RightDoor Tow_Truck", "tap LiftButtons animateup", "wait 1", "stay Car1 Tow_Truck");
+		// Leaving by the main menu with Car1 loaded; on the level loaded again Car1 loads anew.
+		Play("tap GameController pausebtnClicked", "tap GameController MainMenubtnClicked", "wait 2", "tap MainMenu PlayBtnClicked", "tap LevelMenu GetlevelSetImage LevelButton1", "wait 1");
 		Play("enter Car1LeftDoor Tow_Truck", "enter Car1RightDoor Tow_Truck", "tap LiftButtons animateup");
 		Assert.True(Obj("TowLift").GetComponent<Animation>()["TowUp"].enabled);
 		Play("wait 1");
@@ -113,13 +123,13 @@ public class VehicleTests : Harness
 		Play("wait 1", "enter Lifter PlanArea");
 		Assert.False(Script<Animation>("AeroPlane").isPlaying);
 
-		Play("enter Car1 TrailerUpper", "enter Car1 Truck", "enter Lifter Car2");
-		Assert.True(Shown("Warning"));
-		Assert.False(LifterWorking.car1lifted);
 		Play("enter Lifter Car1");
 		Assert.True(LifterWorking.car1lifted);
 
 		Level(10);
+		Play("enter Lifter Car2");
+		Assert.True(Shown("Warning"));
+		Assert.False(LifterWorking.car1lifted);
 		Play("enter Lifter Car1", "wait 0.1");
 		Assert.True(Faces("LifterArrow", "CarParking"));
 	}
@@ -128,14 +138,17 @@ public class VehicleTests : Harness
 	public void Trailer_takes_both_cars_and_the_truck_completes_at_the_parking()
 	{
 		Level(3);
-		Play("enter Car1 LifterTool", "wait 0.1");
+		Play("enter Lifter Car1", "enter Car1 LifterTool", "wait 0.1");
 		Assert.True(Faces("CarArrow", "Trailer"));
 		Play("enter Car1 Truck");
 		Assert.Null(Obj("Car1").transform.parent);
 		Play("enter Car1 TrailerUpper", "enter Car1 Truck");
 		Assert.Equal("Trailer", Obj("Car1").transform.parent.name);
 		Assert.True(Shown("Car2"));
-		Play("enter Lifter Car1", "enter Car2 TrailerUpper", "enter Car2 Truck");
+		Play("enter Lifter Car1");
+		Assert.Equal("Trailer", Obj("Car1").transform.parent.name);
+		Assert.DoesNotContain("error:", All);
+		Play("enter Car2 TrailerUpper", "enter Car2 Truck");
 		Assert.True(CarworkingwithTrailer.loaded);
 		Assert.False(Shown("Lifter"));
 		Assert.True(Shown("LevelComplete"));
