@@ -219,7 +219,7 @@ float timeToCollide;
 
 				if (Physics.Raycast(ray, out hit)) {
                                 if (Input.GetMouseButton(0) ) {
-                                    if(hit.collider.gameObject == hornButton && !EngineStart){
+                                    if(hit.collider.gameObject == hornButton && EngineStart){
                                         audio.PlayOneShot(hornSound);
                                     }
                                                                              

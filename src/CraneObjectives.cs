@@ -125,7 +125,7 @@ public class CraneObjectives : MonoBehaviour
                 this.gameObject.transform.GetChild(0).transform.parent = collision.gameObject.transform;
                 collision.gameObject.transform.GetChild(1).transform.tag = "bogiloaded";
 
-                collision.gameObject.transform.GetChild(1).transform.localPosition = new Vector3(collision.gameObject.transform.GetChild(1).transform.localRotation.x, collision.gameObject.transform.GetChild(1).transform.localRotation.y, -0.43f);
+                collision.gameObject.transform.GetChild(1).transform.localPosition = new Vector3(collision.gameObject.transform.GetChild(1).transform.localPosition.x, collision.gameObject.transform.GetChild(1).transform.localPosition.y, -0.43f);
 
                 collision.gameObject.transform.GetChild(1).transform.localRotation = Quaternion.Euler(new Vector3(0, 90, 0));
                 
@@ -182,8 +182,9 @@ public class CraneObjectives : MonoBehaviour
             }
 
         }
-            // Wagon loading applies on levels 2, 4, 5, 7, 8 and 9.
-            if (collision.gameObject.tag == "bogi"  && loaded == false)
+            // Wagon loading applies on levels 2, 4, 5, 7, 8 and 9, while a container is carried,
+            // to a wagon whose child 6 is not yet tagged "bogiloaded".
+            if (collision.gameObject.tag == "bogi"  && loaded == false && hooked == true && collision.gameObject.transform.GetChild(6).tag != "bogiloaded")
             {
                Debug.Log("in cond");
                 if (PlayerPrefs.GetInt("LevelNo") == 2 || PlayerPrefs.GetInt("LevelNo") == 4|| PlayerPrefs.GetInt("LevelNo") == 5 || PlayerPrefs.GetInt("LevelNo") == 7 || PlayerPrefs.GetInt("LevelNo") == 8 || PlayerPrefs.GetInt("LevelNo") == 9)

@@ -59,7 +59,7 @@ public class GameCompleteScript : MonoBehaviour
 		this.levelcomp.SetActive(true);
 		this.timer.GetComponent<RectTransform>().localPosition = new Vector3(55f, -18f, 0f);
 		this.scre = (this.min * 60 + this.secnd) * 3 + (180 - (this.min * 60 + this.secnd));
-		if (PlayerPrefs.GetInt("UnLockedLevels") < 10)
+		if (PlayerPrefs.GetInt("UnLockedLevels") < 10 && PlayerPrefs.GetInt("UnLockedLevels") <= PlayerPrefs.GetInt("LevelNo"))
 		{
 			int value = PlayerPrefs.GetInt("UnLockedLevels") + 1;
 			PlayerPrefs.SetInt("UnLockedLevels", value);

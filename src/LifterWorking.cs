@@ -43,9 +43,9 @@ public class LifterWorking : MonoBehaviour {
 		if (liftup == true && defaultanimation == true && liftupword == true)
 		{
 			Debug.Log ("liftup is true");
-			liftupword = false;
 			if (animation.isPlaying == false)
 			{
+				liftupword = false;
 				liftup = false;		
 				gameObject.animation.Play("up");
 			}

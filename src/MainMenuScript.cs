@@ -72,6 +72,8 @@ public class MainMenuScript : MonoBehaviour {
 		AndroidJavaClass myJavaClass = new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
 		AndroidJavaObject mJavaObject = myJavaClass.CallStatic<AndroidJavaObject>("instance");
 		mJavaObject.Call("sendEmail",AGameUtils.EMAIL_SUBJECT,AGameUtils.PACKAGE_NAME,AGameUtils.EMAIL_VERSION,AGameUtils.EMAIL_ID); 
+		mJavaObject.Dispose();
+		myJavaClass.Dispose();
 	}
 	
 	public void MorefunBtnClicked()

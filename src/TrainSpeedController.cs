@@ -70,7 +70,7 @@ public class TrainSpeedController : MonoBehaviour {
 			
 		} else {
 			yield return new WaitForSeconds(0.5f);
-			StartCoroutine(speeddown());
+			StartCoroutine("speeddown");
 		}
 
 	
@@ -84,7 +84,7 @@ public class TrainSpeedController : MonoBehaviour {
 		if (speed ==0) {			
 			
 			count=gameObject.transform.childCount+30;
-			StartCoroutine(speeddown());
+			StartCoroutine("speeddown");
 		
 			// Children 0 to 9 are all set on every pass, so each pass overwrites the one before.
 			// With 10 children they go 10, 9 and so on, ending at 1 until the countdown stops

@@ -60,6 +60,10 @@ public class GameplayTests : Harness
 		Assert.Equal((2, 2), (PlayerPrefs.GetInt("LevelNo"), PlayerPrefs.GetInt("UnLockedLevels")));
 		Assert.Equal(0f, Time.timeScale);
 
+		Level(1, 5);
+		Play("slide Slider 0.1", "tap Train SpeedChange", "enter Stopper Engine", "enter Stopper Engine");
+		Assert.Equal((2, 5), (PlayerPrefs.GetInt("LevelNo"), PlayerPrefs.GetInt("UnLockedLevels")));
+
 		Level(10);
 		Play("slide Slider 0.1", "tap Train SpeedChange", "enter Stopper Engine", "enter Stopper Engine");
 		Assert.True(Shown("LevelComplete"));

@@ -27,6 +27,8 @@ public class TrainCraneTests : Harness
 
 		Play("slide Slider 0", "tap Train SpeedChange", "slide Slider 0.5", "tap Train SpeedChange", "tap Train onclickstart", "wait 21");
 		Assert.All(Speeds(), s => Assert.Equal(4f, s));
+		Play("slide Slider 0", "tap Train SpeedChange", "slide Slider 0.7", "tap Train SpeedChange", "wait 21");
+		Assert.All(Speeds(), s => Assert.Equal(6f, s));
 	}
 
 	[Fact]
@@ -103,7 +105,9 @@ public class TrainCraneTests : Harness
 		Play("enter Hook Wagon1");
 		Assert.Equal("Wagon1", Obj("Container1").transform.parent.name);
 		Assert.Equal("bogiloaded", Obj("Wagon1Part7").tag);
-		Play("enter Hook Container2", "enter Hook Wagon2", "enter Hook Container3");
+		Assert.DoesNotContain("error:", Play("enter Hook Wagon2", "enter Hook Container2", "enter Hook Wagon1"));
+		Assert.Equal("Hook", Obj("Container2").transform.parent.name);
+		Play("enter Hook Wagon2", "enter Hook Container3");
 		Assert.False(Shown("LevelComplete"));
 		Play("enter Hook Wagon3");
 		Assert.True(Shown("LevelComplete"));

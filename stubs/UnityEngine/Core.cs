@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -110,10 +111,19 @@ namespace UnityEngine
 			return c;
 		}
 
-		/// <summary>Stops the running coroutines made by the iterator method of that name.</summary>
+		/// <summary>Starts the routine that the named method of this script returns; StopCoroutine can stop it by that name.</summary>
+		public Coroutine StartCoroutine(string methodName)
+		{
+			var m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			var c = StartCoroutine((IEnumerator)m.Invoke(this, null));
+			c.name = methodName;
+			return c;
+		}
+
+		/// <summary>Stops the running coroutines that were started by that method name, as Unity does.</summary>
 		public void StopCoroutine(string methodName)
 		{
-			foreach (var c in routines) if (c.Method == methodName) c.done = true;
+			foreach (var c in routines) if (c.name == methodName) c.done = true;
 		}
 
 		public void StopAllCoroutines()
@@ -129,6 +139,7 @@ namespace UnityEngine
 	{
 		internal IEnumerator routine;
 		internal MonoBehaviour owner;
+		internal string name;
 		internal bool done;
 		internal double resumeAt;
 		internal int frame;

@@ -113,7 +113,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		protected readonly string className;
 
@@ -121,6 +121,9 @@ namespace UnityEngine
 
 		public void Call(string methodName, params object[] args) =>
 			Console.WriteLine("android " + className + "." + methodName + "(" + string.Join(", ", args) + ")");
+
+		/// <summary>Here no Java object stands behind it, so there is nothing to release.</summary>
+		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject
