@@ -1,4 +1,4 @@
-// Jobs 7, 8 and 11-14: the level set-up, the timer, the level's end and the dialogs of scene 2.
+// The level set-up, the timer, the level's end and the dialogs of scene 2.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 1-6: the splash, the main menu and the level menus.
+// The splash, the main menu and the level menus.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

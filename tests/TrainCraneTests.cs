@@ -1,4 +1,4 @@
-// Jobs 9, 10, 15-18, 27 and 28: the train, the station, the crane and its deliveries, sounds and effects.
+// The train, the station, the crane and its deliveries, sounds and effects.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 19-26: driving, steering, the camera button, the tow truck, the lifter, the trailer and the pedal vehicle.
+// Driving, steering, the camera button, the tow truck, the lifter, the trailer and the pedal vehicle.
 using UnityEngine;
 using Xunit;
 

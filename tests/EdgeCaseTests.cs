@@ -1,8 +1,8 @@
-// The four mended slips: the train's start button, the top slider step, the time-up call and level 10's completion.
+// Edge cases of the train's start button, the top slider step, the time-up call and level 10's completion.
 using UnityEngine;
 using Xunit;
 
-public class SlipTests : Harness
+public class EdgeCaseTests : Harness
 {
 	[Fact]
 	public void Start_button_gives_the_wagons_the_sliders_speed_on_the_first_tap_only()
