@@ -24,7 +24,7 @@ public class CarParkingScript : MonoBehaviour
 
 	public GameObject gearneutral;
 
-	private CarMoving InternalCam;
+	private CarMoving mainCar;
 
 	public GameObject MainCam;
 
@@ -37,7 +37,7 @@ public class CarParkingScript : MonoBehaviour
 	{
         CarParkingScript.parked = false;
         this.done = false;
-		this.InternalCam = (CarMoving)GameObject.FindGameObjectWithTag("Maincar").GetComponent("CarMoving");
+		this.mainCar = (CarMoving)GameObject.FindGameObjectWithTag("Maincar").GetComponent("CarMoving");
 		this.gamecompscript = (GameCompleteScript)GameObject.Find("GameCompCond").GetComponent("GameCompleteScript");
 	}
 
@@ -65,15 +65,15 @@ public class CarParkingScript : MonoBehaviour
 				this.car1.SetActive(false);
 				this.car1.SetActive(true);
 			}
-			if (this.InternalCam.internalcm.enabled)
+			if (this.mainCar.internalcm.enabled)
 			{
-				if (!this.InternalCam.internalcm.enabled)
+				if (!this.mainCar.internalcm.enabled)
 				{
-					this.InternalCam.internalcm.enabled = true;
+					this.mainCar.internalcm.enabled = true;
 				}
 				else
 				{
-					this.InternalCam.internalcm.enabled = false;
+					this.mainCar.internalcm.enabled = false;
 				}
 				this.MainCam.SetActive(!this.MainCam.activeSelf);
 			}
@@ -109,15 +109,15 @@ public class CarParkingScript : MonoBehaviour
 				this.car2.SetActive(false);
 				this.car2.SetActive(true);
 			}
-			if (this.InternalCam.internalcm.enabled)
+			if (this.mainCar.internalcm.enabled)
 			{
-				if (!this.InternalCam.internalcm.enabled)
+				if (!this.mainCar.internalcm.enabled)
 				{
-					this.InternalCam.internalcm.enabled = true;
+					this.mainCar.internalcm.enabled = true;
 				}
 				else
 				{
-					this.InternalCam.internalcm.enabled = false;
+					this.mainCar.internalcm.enabled = false;
 				}
 				this.MainCam.SetActive(!this.MainCam.activeSelf);
 			}

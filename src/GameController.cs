@@ -7,7 +7,7 @@ public class GameController : MonoBehaviour
 
 	public GameObject rateusdialoge;
 
-	private CarMoving Carcntrol;
+	private CarMoving mainCar;
 
 	public SoundManager sound1;
 
@@ -31,7 +31,7 @@ public class GameController : MonoBehaviour
 	{
 		if (GameObject.FindGameObjectWithTag("Maincar") != null)
 		{
-			this.Carcntrol = (CarMoving)GameObject.FindGameObjectWithTag("Maincar").GetComponent("CarMoving");
+			this.mainCar = (CarMoving)GameObject.FindGameObjectWithTag("Maincar").GetComponent("CarMoving");
 		}
 
 		MoPubAds.hideBanner(true);
@@ -47,7 +47,7 @@ public class GameController : MonoBehaviour
 		this.sound1.playClickSound();
 		UnityEngine.Debug.Log("in gear forward");
 		float axis = Input.GetAxis("Vertical");
-		this.Carcntrol.Gearvalue = -1;
+		this.mainCar.Gearvalue = -1;
 		this.gearup.SetActive(false);
 		this.geardown.SetActive(true);
 		this.gearNeutral.SetActive(false);
@@ -57,7 +57,7 @@ public class GameController : MonoBehaviour
 	{
 		this.sound1.playClickSound();
 		UnityEngine.Debug.Log("in gearneutral");
-		this.Carcntrol.Gearvalue = 1;
+		this.mainCar.Gearvalue = 1;
 		this.gearup.SetActive(true);
 		this.geardown.SetActive(false);
 		this.gearNeutral.SetActive(false);
@@ -71,29 +71,29 @@ public class GameController : MonoBehaviour
 		this.geardown.SetActive(false);
 		this.gearup.SetActive(true);
 		this.gearNeutral.SetActive(false);
-		this.Carcntrol.Gearvalue = 1;
+		this.mainCar.Gearvalue = 1;
 	}
 
 	public void ApplyBreak()
 	{
-		this.Carcntrol.BrakeValue = 1;
+		this.mainCar.BrakeValue = 1;
 	}
 
 	public void RemoveBreak()
 	{
-		this.Carcntrol.BrakeValue = 0;
+		this.mainCar.BrakeValue = 0;
 	}
 
 	public void AccelerationStart()
 	{
 		UnityEngine.Debug.Log("in clickstart");
-		this.Carcntrol.RaceValue = 1;
+		this.mainCar.RaceValue = 1;
 	}
 
 	public void AccelerationStop()
 	{
 		UnityEngine.Debug.Log("in clickend end");
-		this.Carcntrol.RaceValue = 0;
+		this.mainCar.RaceValue = 0;
 	}
 
 	private IEnumerator SteerShow()

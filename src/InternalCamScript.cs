@@ -5,7 +5,7 @@ public class InternalCamScript : MonoBehaviour {
 	public static int camNum=1;
 	
 
-    private CarMoving InternalCam;
+    private CarMoving mainCar;
 	public GameObject MainCam;
 	public GameObject intrnalCm;
 	public GameObject leftCam;
@@ -20,7 +20,7 @@ public class InternalCamScript : MonoBehaviour {
 
 		sound1 = GameObject.Find ("Game play Sound").GetComponent ("SoundManager") as SoundManager;	
 		if (GameObject.FindGameObjectWithTag ("Maincar") != null) {
-			InternalCam = GameObject.FindGameObjectWithTag ("Maincar").GetComponent ("CarMoving") as CarMoving;
+			mainCar = GameObject.FindGameObjectWithTag ("Maincar").GetComponent ("CarMoving") as CarMoving;
 		}
 		
 		if (GameObject.Find("Main Camera")!= null) {
@@ -42,17 +42,17 @@ public class InternalCamScript : MonoBehaviour {
 		{
 			
 			
-			if(InternalCam != null)
+			if(mainCar != null)
 			{
-				if (InternalCam.internalcm.enabled == false)
+				if (mainCar.internalcm.enabled == false)
 				{
 					Debug.Log("in internal cam fucnt");
-					InternalCam.internalcm.enabled = true;
+					mainCar.internalcm.enabled = true;
 				}
 				
 				else
 				{
-					InternalCam.internalcm.enabled = false;
+					mainCar.internalcm.enabled = false;
 				}
 			}
 			

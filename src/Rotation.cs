@@ -8,14 +8,14 @@ using UnityEngine;
 public class Rotation : MonoBehaviour {
 
 	public static bool stopsteer;
-	CarMoving car;
+	CarMoving mainCar;
 	CarController pedal;
 	bool held;
 	float lastX;
 	float angle;
 
 	void Start () {
-		car = GameObject.FindGameObjectWithTag("Maincar").GetComponent<CarMoving>();
+		mainCar = GameObject.FindGameObjectWithTag("Maincar").GetComponent<CarMoving>();
 		pedal = GameObject.FindGameObjectWithTag("GamePlay").GetComponent<CarController>();
 	}
 
@@ -41,7 +41,7 @@ public class Rotation : MonoBehaviour {
 		else
 			return;
 		transform.localRotation = Quaternion.Euler(0, 0, -angle);
-		car.steer = angle / car.divider;
+		mainCar.steer = angle / mainCar.divider;
 		pedal.steer = angle / pedal.divider;
 	}
 }
