@@ -51,7 +51,7 @@ private string gearstring = "Forward";
     private RaycastHit hit2;
 	private RaycastHit hitt;
 	
-	       int platform;
+	       RuntimePlatform platform;
 	
                private Ray ray;
 			   private bool isGameOver=false;
@@ -100,7 +100,7 @@ float timeToCollide;
 		isForwardGear = true;
 		apply_gas = false;
 		apply_brakes = false;
-		platform = (int)Application.platform;
+		platform = Application.platform;
         carscript = (CarController) transform.GetComponent("CarController");
 		flag = false;
 
@@ -112,28 +112,28 @@ float timeToCollide;
         
 		breakpad.transform.localScale = new Vector3(7.5f, 7.5f, 7f);    
 		gas.transform.localScale = new Vector3(4f, 4f, 4f);  
-      Vector3 screenRotationWho = hcamera.WorldToScreenPoint(gas.transform.position);
-      screenRotationWho.x = (Screen.width - Utils.getX(70));
+      Vector3 screenPoint = hcamera.WorldToScreenPoint(gas.transform.position);
+      screenPoint.x = (Screen.width - Utils.getX(70));
 
-      Vector3 dellerotWho = hcamera.ScreenToWorldPoint(screenRotationWho);
-      gas.transform.position = dellerotWho;
+      Vector3 worldPoint = hcamera.ScreenToWorldPoint(screenPoint);
+      gas.transform.position = worldPoint;
 
-       screenRotationWho = hcamera.WorldToScreenPoint(breakpad.transform.position);
-      screenRotationWho.x = (Screen.width - Utils.getX(180));
+       screenPoint = hcamera.WorldToScreenPoint(breakpad.transform.position);
+      screenPoint.x = (Screen.width - Utils.getX(180));
 
-      dellerotWho = hcamera.ScreenToWorldPoint(screenRotationWho);
-      breakpad.transform.position = dellerotWho;
+      worldPoint = hcamera.ScreenToWorldPoint(screenPoint);
+      breakpad.transform.position = worldPoint;
 
 
-      screenRotationWho = hcamera.WorldToScreenPoint(GameObject.Find("gear").transform.position);
-      screenRotationWho.x = (Screen.width - Utils.getX(80));
+      screenPoint = hcamera.WorldToScreenPoint(GameObject.Find("gear").transform.position);
+      screenPoint.x = (Screen.width - Utils.getX(80));
 
-      dellerotWho = hcamera.ScreenToWorldPoint(screenRotationWho);
-      GameObject.Find("gear").transform.position = dellerotWho;
+      worldPoint = hcamera.ScreenToWorldPoint(screenPoint);
+      GameObject.Find("gear").transform.position = worldPoint;
 
 
     divider = 270f/PlayerPrefs.GetInt("steer",15);
-      isFourWheelDrive = (PlayerPrefs.GetInt("fourwheeldrive") == 1) ?  true : false;  ;
+      isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive") == 1;
 
 		sound_carIdle = (AudioClip)Resources.Load("Sounds/Car Idle", typeof(AudioClip));
       handleTexture = (Texture2D)Resources.Load("handle", typeof(Texture2D));
@@ -202,7 +202,7 @@ float timeToCollide;
 
                     if (touchCount == 0) {
 
-                            if (platform == 11 || platform == 8) {
+                            if (platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer) {
                                 power = 0f;
                                 brake = 0f;
                                 apply_brakes=false;
@@ -212,7 +212,7 @@ float timeToCollide;
 
                         touchDown=false; 
 
-				if (platform == 0 || platform == 7) {
+				if (platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor) {
 
 
 				ray = hcamera.ScreenPointToRay (Input.mousePosition);
@@ -587,13 +587,13 @@ float timeToCollide;
             if (isCollisionEnable && collision.collider.tag != "Terrain") {
                 
                 for (int i=0; i<collision.contacts.Length; i++) {
-                    ContactPoint contact1 = collision.contacts[i];
+                    ContactPoint contact = collision.contacts[i];
                 
-                if (contact1.thisCollider.tag == "Collider" || contact1.otherCollider.tag == "Collider") {
+                if (contact.thisCollider.tag == "Collider" || contact.otherCollider.tag == "Collider") {
 				
                     if (!iscollided) {
-                    GameObject GameObject1 = GameObject.FindGameObjectWithTag ("GamePlay");
-                            GameObject1.SendMessage ("SetGameOverWithCrash", 1);
+                    GameObject gamePlay = GameObject.FindGameObjectWithTag ("GamePlay");
+                            gamePlay.SendMessage ("SetGameOverWithCrash", 1);
                             audio.PlayOneShot(crashsound);
                     iscollided = true;
                     break;
