@@ -101,10 +101,10 @@ public class CarParkingScript : MonoBehaviour
 			{
 				this.done = true;
 				UnityEngine.Debug.Log("car2 active");
-				Rigidbody rigidbody2 = this.car2.AddComponent<Rigidbody>();
-				rigidbody2.mass = 200f;
-				rigidbody2.drag = 2f;
-				rigidbody2.useGravity = true;
+				Rigidbody rigidbody = this.car2.AddComponent<Rigidbody>();
+				rigidbody.mass = 200f;
+				rigidbody.drag = 2f;
+				rigidbody.useGravity = true;
 				this.car2.transform.parent = null;
 				this.car2.SetActive(false);
 				this.car2.SetActive(true);

@@ -213,10 +213,10 @@ public class CarworkingwithTrailer : MonoBehaviour
 		if (!this.leveldone)
 		{
 			UnityEngine.Debug.Log("car down");
-			foreach (ContactPoint contactPoint2 in collision.contacts)
+			foreach (ContactPoint contactPoint in collision.contacts)
 			{
-				UnityEngine.Debug.Log("OnCollisionStay Funtion car down" + contactPoint2.thisCollider.name + "  " + contactPoint2.thisCollider.tag);
-				if ((contactPoint2.thisCollider.tag == "Boats" && contactPoint2.otherCollider.tag == "PLAN") || (contactPoint2.thisCollider.tag == "Boats" && contactPoint2.otherCollider.tag == "body"))
+				UnityEngine.Debug.Log("OnCollisionStay Funtion car down" + contactPoint.thisCollider.name + "  " + contactPoint.thisCollider.tag);
+				if ((contactPoint.thisCollider.tag == "Boats" && contactPoint.otherCollider.tag == "PLAN") || (contactPoint.thisCollider.tag == "Boats" && contactPoint.otherCollider.tag == "body"))
 				{
 					this.sound1.playCollision();
 					this.gamecompscript.LevelFail();

@@ -61,8 +61,7 @@ public class GameCompleteScript : MonoBehaviour
 		this.scre = (this.min * 60 + this.secnd) * 3 + (180 - (this.min * 60 + this.secnd));
 		if (PlayerPrefs.GetInt("UnLockedLevels") < 10 && PlayerPrefs.GetInt("UnLockedLevels") <= PlayerPrefs.GetInt("LevelNo"))
 		{
-			int value = PlayerPrefs.GetInt("UnLockedLevels") + 1;
-			PlayerPrefs.SetInt("UnLockedLevels", value);
+			PlayerPrefs.SetInt("UnLockedLevels", PlayerPrefs.GetInt("UnLockedLevels") + 1);
 		}
 		this.setScore(this.scre);
 		if (PlayerPrefs.GetInt("LevelNo") == 10)
@@ -72,9 +71,9 @@ public class GameCompleteScript : MonoBehaviour
 		UnityEngine.Debug.Log("playerpref value in gamecomplete : " + PlayerPrefs.GetInt("LevelNo"));
 		if (PlayerPrefs.GetInt("LevelNo") < 10)
 		{
-			int value2 = PlayerPrefs.GetInt("LevelNo") + 1;
-			UnityEngine.Debug.Log("leve; num : " + value2);
-			PlayerPrefs.SetInt("LevelNo", value2);
+			int nextLevel = PlayerPrefs.GetInt("LevelNo") + 1;
+			UnityEngine.Debug.Log("leve; num : " + nextLevel);
+			PlayerPrefs.SetInt("LevelNo", nextLevel);
 		}
 	}
 

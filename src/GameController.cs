@@ -46,7 +46,6 @@ public class GameController : MonoBehaviour
 	{
 		this.sound1.playClickSound();
 		UnityEngine.Debug.Log("in gear forward");
-		float axis = Input.GetAxis("Vertical");
 		this.mainCar.Gearvalue = -1;
 		this.gearup.SetActive(false);
 		this.geardown.SetActive(true);
@@ -67,7 +66,6 @@ public class GameController : MonoBehaviour
 	{
 		this.sound1.playClickSound();
 		UnityEngine.Debug.Log("in gear backward");
-		float axis = Input.GetAxis("Vertical");
 		this.geardown.SetActive(false);
 		this.gearup.SetActive(true);
 		this.gearNeutral.SetActive(false);
@@ -152,9 +150,9 @@ public class GameController : MonoBehaviour
 		Time.timeScale = 1f;
 		if ((PlayerPrefs.GetInt("LevelNo") >= 1) && (LevelManager.levelnumber != PlayerPrefs.GetInt("LevelNo")))
 		{
-			int value = PlayerPrefs.GetInt("LevelNo") - 1;
-			UnityEngine.Debug.Log("leve; num : " + value);
-			PlayerPrefs.SetInt("LevelNo", value);
+			int previousLevel = PlayerPrefs.GetInt("LevelNo") - 1;
+			UnityEngine.Debug.Log("leve; num : " + previousLevel);
+			PlayerPrefs.SetInt("LevelNo", previousLevel);
 		}		
 		Application.LoadLevel(Application.loadedLevel);
 	}

@@ -238,7 +238,7 @@ public class LevelManager : MonoBehaviour {
 		
 		Sp.sprite = s1; 
 		
-		iTween.MoveTo(Sp.gameObject, iTween.Hash("x",7.06f,"time",2.5f,"islocal",true,"oncomplete","MoveBack","oncompletetarget",gameObject.transform.gameObject));
+		iTween.MoveTo(Sp.gameObject, iTween.Hash("x",7.06f,"time",2.5f,"islocal",true,"oncomplete","MoveBack","oncompletetarget",gameObject));
 	}
 	
 	void MoveBack()
