@@ -161,9 +161,9 @@ float timeToCollide;
 	        soundStopFlag=false;
 	        soundPlay=true;
 	   }
-	public void isGameStarted(bool temp){
+	public void isGameStarted(bool started){
 		
-     isGameStart=temp;
+     isGameStart=started;
 	}
 
 	   

@@ -22,7 +22,7 @@ public class LevelManager : MonoBehaviour {
 	public GameObject names;
 	public GameObject plan;
 	public GameObject containers;
-	Image Sp;
+	Image namesImage;
 
 	// Use this for initialization
 	void Start () {
@@ -232,18 +232,18 @@ public class LevelManager : MonoBehaviour {
 	void MoveTheLevelNumber()
 	{
 		Debug.Log("level number move");
-		Sp = GameObject.Find ("Names").GetComponent<Image> ();
+		namesImage = GameObject.Find ("Names").GetComponent<Image> ();
 			
-		Sprite s1 = (Sprite)Resources.Load("Names/l" + PlayerPrefs.GetInt("LevelNo"), typeof(Sprite));
+		Sprite levelName = (Sprite)Resources.Load("Names/l" + PlayerPrefs.GetInt("LevelNo"), typeof(Sprite));
 		
-		Sp.sprite = s1; 
+		namesImage.sprite = levelName; 
 		
-		iTween.MoveTo(Sp.gameObject, iTween.Hash("x",7.06f,"time",2.5f,"islocal",true,"oncomplete","MoveBack","oncompletetarget",gameObject));
+		iTween.MoveTo(namesImage.gameObject, iTween.Hash("x",7.06f,"time",2.5f,"islocal",true,"oncomplete","MoveBack","oncompletetarget",gameObject));
 	}
 	
 	void MoveBack()
 	{
-		iTween.MoveTo(Sp.gameObject, iTween.Hash("x",20.9f,"time",2.5f));
+		iTween.MoveTo(namesImage.gameObject, iTween.Hash("x",20.9f,"time",2.5f));
 	}
 	
 	// Update is called once per frame
